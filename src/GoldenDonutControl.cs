@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// 1.2 times base speed and worth 2.
+/// </summary>
+public class GoldenDonutControl : FoodControl {
+
+	public GoldenDonutControl() {
+		type = "Squid";
+		vel *= 1.2f;
+		value = 2;
+	}
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class HelixcloudGroupControl : EnemyGroupControl {
+
+	public HelixcloudGroupControl() {
+
+	}
+
+	/// <summary>
+	/// Both sections map to the upper band, so this group never spawns below the centre line.
+	/// </summary>
+	protected override void InitRangeYs() {
+		var maxHalfHeight = Constant.VIEW_HALF_HEIGHT - bounds.size.y / 2;
+		var range = new FRange(Constant.RESPAWN_SECTION_MARGIN, maxHalfHeight);
+		rangeYs[1] = range;
+		rangeYs[2] = range;
+	}
+}

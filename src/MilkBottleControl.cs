@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// 0.8 times base speed and worth 1.
+/// </summary>
+public class MilkBottleControl : FoodControl {
+
+	public MilkBottleControl() {
+		type = "Squid";
+		vel *= 0.8f;
+		value = 1;
+	}
+}
