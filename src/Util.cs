@@ -110,3 +110,14 @@ public class IRange
 		return UnityEngine.Random.Range (min, max + 1);
 	}
 }
+public class Pair<T1, T2>
+{
+	public Pair (T1 val1, T2 val2)
+	{
+		this.val1 = val1;
+		this.val2 = val2;
+	}
+
+	public T1 val1;
+	public T2 val2;
+}

@@ -1,0 +1,66 @@
+// Stand-in for the Google Mobile Ads service (an ad service: a plain stand-in that shows
+// nothing): banners only keep their state, an interstitial loads at once and is closed by its
+// viewer as soon as it is shown.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+	public enum AdSize { Banner, SmartBanner }
+
+	public enum AdPosition { Top, Bottom }
+
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public AdRequest Build () { return new AdRequest (); }
+		}
+	}
+
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+		public string Message { get; set; }
+	}
+
+	public class BannerView
+	{
+		public BannerView (string adUnitId, AdSize size, AdPosition position) { }
+
+		public bool visible { get; private set; }
+
+		public void LoadAd (AdRequest request) { visible = true; }
+		public void Show () { visible = true; }
+		public void Hide () { visible = false; }
+		public void Destroy () { visible = false; }
+	}
+
+	public class InterstitialAd
+	{
+		bool loaded;
+
+		public InterstitialAd (string adUnitId) { }
+
+		public event EventHandler<EventArgs> AdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+		public event EventHandler<EventArgs> AdOpened;
+		public event EventHandler<EventArgs> AdClosed;
+
+		public void LoadAd (AdRequest request)
+		{
+			loaded = true;
+			if (AdLoaded != null) AdLoaded (this, EventArgs.Empty);
+		}
+
+		public bool IsLoaded () { return loaded; }
+
+		public void Show ()
+		{
+			if (!loaded) return;
+			loaded = false;
+			if (AdOpened != null) AdOpened (this, EventArgs.Empty);
+			if (AdClosed != null) AdClosed (this, EventArgs.Empty);
+		}
+
+		public void Destroy () { loaded = false; }
+	}
+}
