@@ -193,7 +193,7 @@ public static class Scenes
 		tween.from = new Vector3 (0.1f, 0.1f, 1);
 		popup.m_Info_Image = Sprite ("InfoImage", popup.m_Info.gameObject, "");
 		popup.m_Title_Label = Label ("Name", popup.m_Info.gameObject, 0, 150);
-		popup.m_Info_Label = Label ("Info", popup.m_Info.gameObject, 0, -100);
+		popup.m_Info_Label = Label ("InfoText", popup.m_Info.gameObject, 0, -100);
 		popup.m_Knock_Label = Label ("Knock", popup.m_Info.gameObject, 0, -150);
 	}
 

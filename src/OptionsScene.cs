@@ -108,7 +108,7 @@ public class OptionsScene : MonoSingleton<OptionsScene>
 
         if (Social.localUser.authenticated)
         {
-           ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("LEADERBOARD_ID_PLACEHOLDER");
+           ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
         }
     }
 

@@ -72,7 +72,7 @@ public class UIScrollView : MonoBehaviour { }
 
 public class UIRoot : MonoBehaviour
 {
-	public int manualHeight = 640;
+	public int manualHeight = 720;
 }
 
 /// <summary>Moves its object's local position toward the target frame by frame until it arrives.</summary>
