@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -47,5 +48,45 @@ public abstract class GameTest : IDisposable
 		Host.Out = Console.Out;
 		if (Directory.Exists (folder)) Directory.Delete (folder, true);
 		Assert.Empty (Host.Errors);
+	}
+}
+
+/// <summary>Starts the game scene directly, with helpers to put things in the cat's way.</summary>
+public abstract class MainTest : GameTest
+{
+	protected CatControl cat { get { return CatControl.instance; } }
+
+	protected Vector2 catPos { get { return cat.transform.position; } }
+
+	protected string catClip { get { return cat.GetComponent<tk2dSpriteAnimator> ().CurrentClip.name; } }
+
+	protected float power { get { return Find<UISprite> ("Power").fillAmount; } }
+
+	protected MainTest ()
+	{
+		Host.Load ("Main");
+		Run ("wait 0.1");
+	}
+
+	/// <summary>Nothing touches the cat's body any more, so long runs go on whatever spawns.</summary>
+	protected void Untouchable () { cat.GetComponent<Collider2D> ().enabled = false; }
+
+	/// <summary>A danger from its prefab, reset as the manager resets it and put at x, y.</summary>
+	protected GameObject Spawn (string type, float x, float y)
+	{
+		var go = (GameObject)Object.Instantiate (Prefab.instance.get ("Prefabs/Main/Enemies/" + type));
+		go.transform.parent = EnemyManager.instance.parent;
+		if (go.GetComponent<EnemyControl> () != null) go.GetComponent<EnemyControl> ().Reset ();
+		else go.GetComponent<EnemyGroupControl> ().Reset ();
+		go.transform.position = new Vector2 (x, y);
+		return go;
+	}
+
+	protected GameObject Food (string type, float x, float y)
+	{
+		var go = (GameObject)Object.Instantiate (Prefab.instance.get ("Prefabs/Main/Foods/" + type));
+		go.GetComponent<FoodControl> ().Reset ();
+		go.transform.position = new Vector2 (x, y);
+		return go;
 	}
 }
