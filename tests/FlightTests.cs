@@ -73,10 +73,10 @@ public class FlightTests : MainTest
 	{
 		Untouchable ();
 		Run ("wait 10");
-		Assert.InRange (ScoreControl.instance.score, 98, 101);
+		Assert.InRange (ScoreControl.instance.score, 99, 103);
 		Assert.Equal ((int)ScoreControl.instance.score + "m", Text ("Score"));
 		Run ("wait 15.2");
-		Assert.Equal ("Danger ahead: BlueBeauty", Text ("Warning"));
+		Assert.Equal ("Danger ahead: Blue Beauty", Text ("Warning"));
 		Assert.Equal ("Dangers_BlueBeauty_02", Find<UISprite> ("WarningImage").spriteName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("BlueBeauty"));
 		Assert.Single (Host.Objects, o => o.GetComponent<BlueBeautyControl> () != null);

@@ -62,10 +62,13 @@ public abstract class MainTest : GameTest
 
 	protected float power { get { return Find<UISprite> ("Power").fillAmount; } }
 
+	/// <summary>Starts as a player does: Loading, then Play from the menu once the guide was seen.</summary>
 	protected MainTest ()
 	{
-		Host.Load ("Main");
-		Run ("wait 0.1");
+		StartGame ();
+		PlayerPrefs.SetInt ("IsFirst", 1);
+		Run ("tap Play", "wait 0.1");
+		Assert.Equal ("Main", Host.Scene);
 	}
 
 	/// <summary>Nothing touches the cat's body any more, so long runs go on whatever spawns.</summary>

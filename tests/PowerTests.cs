@@ -128,6 +128,7 @@ public class PowerTests : MainTest
 		foreach (var type in new[] { "Electro", "Twin", "Prickle" }) {
 			Host.Load ("Main");
 			Run ("wait 0.1");
+			PlayerPrefs.SetInt (type + "_Knock", 0);
 			Spawn (type, catPos.x + 1, catPos.y);
 			Run ("wait 0.1");
 			Assert.True (cat.isDied);
