@@ -89,6 +89,7 @@ public static class Program
 				if (c is tk2dBaseSprite && ((tk2dBaseSprite)c).spriteName != "") shown.Add (((tk2dBaseSprite)c).spriteName);
 				if (c is tk2dSpriteAnimator && ((tk2dSpriteAnimator)c).CurrentClip != null) shown.Add (((tk2dSpriteAnimator)c).CurrentClip.name);
 				if (c is UIButton) shown.Add ("button");
+				if (c is UIScrollView) shown.Add ("scrolled to " + c.transform.localPosition.x);
 				if (c is Rigidbody2D) shown.Add ("at " + (Vector2)c.transform.position);
 			}
 			if (shown.Count > 0) Host.Say ("  " + go.name + ": " + string.Join (", ", shown));

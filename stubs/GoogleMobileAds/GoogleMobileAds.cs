@@ -41,7 +41,9 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd (string adUnitId) { }
 
 		public event EventHandler<EventArgs> AdLoaded;
+#pragma warning disable 67 // nothing fails to load here
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+#pragma warning restore 67
 		public event EventHandler<EventArgs> AdOpened;
 		public event EventHandler<EventArgs> AdClosed;
 

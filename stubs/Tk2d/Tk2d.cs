@@ -66,7 +66,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 	public tk2dSpriteAnimationClip CurrentClip { get; private set; }
 	public bool Playing { get; private set; }
-	public int CurrentFrame { get { return frame; } }
 
 	void Awake ()
 	{

@@ -80,11 +80,10 @@ namespace UnityEngine
 		public float volume = 1;
 		public float time;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastClip { get; private set; }
 
 		public void Play () { isPlaying = true; }
 		public void Pause () { isPlaying = false; }
-		public void PlayOneShot (AudioClip clip) { lastClip = clip; }
+		public void PlayOneShot (AudioClip clip) { }
 	}
 
 	public class AudioClip : Object
@@ -97,13 +96,12 @@ namespace UnityEngine
 		public string text { get; internal set; }
 	}
 
-	public enum TextureFormat { RGB24, ARGB32 }
+	public enum TextureFormat { RGB24 }
 
 	/// <summary>A blank placeholder: nothing is rendered, so there are no pixels to read.</summary>
 	public class Texture2D : Object
 	{
-		readonly int width, height;
-		public Texture2D (int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
+		public Texture2D (int width, int height, TextureFormat format, bool mipmap) { }
 		public void ReadPixels (Rect source, int destX, int destY) { }
 		public void Apply () { }
 		public byte[] EncodeToPNG () { return new byte[0]; }

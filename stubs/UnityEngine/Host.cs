@@ -309,7 +309,7 @@ namespace UnityEngine
 		internal static void StopCoroutines (MonoBehaviour owner, string name)
 		{
 			foreach (var r in routines)
-				if (r.owner == owner && (name == null || r.name == name)) r.done = true;
+				if (r.owner == owner && r.name == name) r.done = true;
 		}
 
 		static void Physics ()

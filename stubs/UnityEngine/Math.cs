@@ -8,8 +8,7 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
-		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+		public Vector2 normalized { get { float m = (float)Math.Sqrt (x * x + y * y); return m > 1e-5f ? this / m : zero; } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator - (Vector2 a) { return new Vector2 (-a.x, -a.y); }
@@ -97,7 +96,6 @@ namespace UnityEngine
 		public static float Tan (float f) { return (float)Math.Tan (f); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
-		public static float Abs (float a) { return Math.Abs (a); }
 		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		public static float Clamp01 (float f) { return Math.Clamp (f, 0f, 1f); }
 	}

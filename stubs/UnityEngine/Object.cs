@@ -182,8 +182,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine (string methodName) { Host.StopCoroutines (this, methodName); }
-
-		public void StopAllCoroutines () { Host.StopCoroutines (this, null); }
 	}
 
 	public class Transform : Component, IEnumerable

@@ -22,7 +22,7 @@ namespace UnityEngine
 		public static float dpi { get { return 326; } }
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor }
+	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public static class Application
 	{
@@ -111,7 +111,7 @@ namespace UnityEngine
 		public static float Range (float min, float max) { return min + (float)source.NextDouble () * (max - min); }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+	public enum AndroidActivityIndicatorStyle { Small, InversedSmall }
 
 	/// <summary>The device's activity indicator is a flag.</summary>
 	public static class Handheld
