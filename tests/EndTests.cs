@@ -46,7 +46,7 @@ public class EndTests : MainTest
 		Assert.NotNull (GameObject.Find ("GameOverUI"));
 		Run ("wait 0.4");
 		Assert.NotNull (GameObject.Find ("EndGameUI"));
-		typeof(Singleton<GoogleAds>).GetField ("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, null);
+		NoAdsYet ();
 		Reborn.instance.heart = 2;
 		Assert.False (Reborn.instance.canReborn ());
 	}

@@ -19,8 +19,14 @@ public abstract class GameTest : IDisposable
 		Host.Reset (folder, 7);
 		Host.Out = output;
 		Scenes.Register ();
-		typeof(Singleton<GoogleAds>).GetField ("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
+		NoAdsYet ();
 		Locale.instance.dictionary.Clear ();
+	}
+
+	/// <summary>Forgets the ad wrapper, as a new start of the game does.</summary>
+	protected static void NoAdsYet ()
+	{
+		typeof(Singleton<GoogleAds>).GetField ("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 	}
 
 	/// <summary>Runs Loading through to the menu, as a first start does.</summary>
