@@ -109,7 +109,6 @@ namespace UnityEngine
 				later.Remove (action);
 				Guard (action);
 			}
-			AwakeFrom (0);
 			foreach (var b in Behaviours ())
 				if (!b.started) {
 					b.started = true;
