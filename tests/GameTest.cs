@@ -42,6 +42,16 @@ public abstract class GameTest : IDisposable
 		foreach (var command in commands) Program.Command (command);
 	}
 
+	/// <summary>For each "button:scene", loads the given scene, taps the button and checks the scene it opened.</summary>
+	protected void TapsOpen (string from, params string[] pairs)
+	{
+		foreach (var pair in pairs) {
+			Host.Load (from);
+			Run ("tap " + pair.Split (':')[0]);
+			Assert.Equal (pair.Split (':')[1], Host.Scene);
+		}
+	}
+
 	protected static T Find<T> (string name) where T : Component
 	{
 		return GameObject.Find (name).GetComponent<T> ();

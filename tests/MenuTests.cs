@@ -15,11 +15,7 @@ public class MenuTests : GameTest
 		Host.Load ("Menu");
 		Run ("tap Play");
 		Assert.Equal ("Main", Host.Scene);
-		foreach (var pair in new[] { "Options:Options", "Danger:dangers", "Guide:Guide" }) {
-			Host.Load ("Menu");
-			Run ("tap " + pair.Split (':')[0]);
-			Assert.Equal (pair.Split (':')[1], Host.Scene);
-		}
+		TapsOpen ("Menu", "Options:Options", "Danger:dangers", "Guide:Guide");
 	}
 
 	[Fact]
@@ -81,11 +77,7 @@ public class MenuTests : GameTest
 		Assert.Equal (1, PlayerPrefs.GetInt ("optionMusic"));
 		Assert.True (GameObject.Find ("Game").audio.enabled);
 
-		foreach (var pair in new[] { "Credits:Credits", "Top:TopScore", "Exit:Menu" }) {
-			Host.Load ("Options");
-			Run ("tap " + pair.Split (':')[0]);
-			Assert.Equal (pair.Split (':')[1], Host.Scene);
-		}
+		TapsOpen ("Options", "Credits:Credits", "Top:TopScore", "Exit:Menu");
 	}
 
 	[Fact]
