@@ -72,11 +72,11 @@ public static class Program
 		return !Host.QuitRequested;
 	}
 
-	/// <summary>Prints the scene's name and each active object that shows something.</summary>
+	/// <summary>Prints the scene's name and each active object in view that shows something.</summary>
 	public static void Show ()
 	{
 		Host.Say ("scene " + Host.Scene);
-		foreach (var go in Host.Objects.Where (o => o.activeInHierarchy)) {
+		foreach (var go in Host.Objects.Where (o => o.activeInHierarchy && Host.InView (o))) {
 			var shown = new List<string> ();
 			foreach (var c in go.GetComponents<Component> ()) {
 				if (c is UILabel && ((UILabel)c).text != "") shown.Add ("\"" + ((UILabel)c).text + "\"");

@@ -1,6 +1,5 @@
 // The scene and prefab layouts: each builds, in plain C#, the objects, components and field
 // values that the game's scripts look up or bind, with placeholder sizes.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -275,9 +274,9 @@ public static class Scenes
 		over.AddComponent<AudioSource> ();
 		var gameOver = over.AddComponent<GameOverUI> ();
 		Sounds (gameOver);
-		gameOver.m_QuestionLabel = Label ("Question", over, 0, 200);
-		gameOver.m_Time = Label ("Time", over, 0, 150);
 		gameOver.m_Ads = Obj ("Ads", over);
+		gameOver.m_QuestionLabel = Label ("Question", gameOver.m_Ads, 0, 200);
+		gameOver.m_Time = Label ("Time", gameOver.m_Ads, 0, 150);
 		gameOver.m_ViewAd = Label ("ViewAd", Button ("View", gameOver.m_Ads, gameOver, "OnClickViewBtn").gameObject);
 		gameOver.m_Cat = Sprite ("GameOverCat", over, "GameOver_Cat").transform;
 		var reborn = Obj ("Reborn", ui, 0, 0, false);

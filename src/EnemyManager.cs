@@ -130,6 +130,8 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 	/// </summary>
 	public void Reset() {
 		InitPool();
+		speedRate = 1f;
+		respawnTime = new FRange(5f, 5.5f);
 
 		nextUnlock = unlocks.GetEnumerator() as IEnumerator<Pair<int, string>>;
 		nextUnlock.MoveNext();

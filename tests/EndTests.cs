@@ -10,6 +10,7 @@ public class EndTests : MainTest
 		Spawn ("Prickle", catPos.x + 1, catPos.y);
 		Run ("wait 0.1");
 		Assert.True (cat.isDied);
+		Assert.Equal ("CatDieNormal", catClip);
 		Run ("wait 1.2");
 		Assert.False (cat.gameObject.activeSelf);
 	}
@@ -42,6 +43,8 @@ public class EndTests : MainTest
 		Reborn.instance.heart = 1;
 		Die ();
 		Assert.Null (GameObject.Find ("View"));
+		Assert.Null (GameObject.Find ("Question"));
+		Assert.Null (GameObject.Find ("Time"));
 		Run ("wait 4.7");
 		Assert.NotNull (GameObject.Find ("GameOverUI"));
 		Run ("wait 0.4");
@@ -94,13 +97,9 @@ public class EndTests : MainTest
 		Assert.Equal ("Dangers_BlueBeauty_01", Find<UISprite> ("UISprite").spriteName);
 		Assert.NotNull (GameObject.Find ("Row0"));
 		Assert.Null (GameObject.Find ("Row1"));
-		Assert.Contains ("leaderboard YOUR_LEADERBOARD_ID: reported " + score, output.ToString ());
-
-		Run ("tap Twitter");
-		Assert.Contains ("twitter: I glided " + score + "m in the sky!", output.ToString ());
-		Assert.Contains ("toast: Your score was posted.", output.ToString ());
-		Run ("tap Facebook");
-		Assert.Contains ("facebook: I glided " + score + "m in the sky!", output.ToString ());
+		Run ("tap Pause", "show");
+		Assert.Contains ("nothing named Pause to tap", output.ToString ());
+		Assert.DoesNotContain ("  Pause:", output.ToString ());
 
 		Run ("tap Back");
 		Assert.Null (GameObject.Find ("EndGameUI"));
@@ -117,6 +116,22 @@ public class EndTests : MainTest
 		Assert.Equal (new Vector3 (0, 31), GameObject.Find ("ScoreUI").transform.localPosition);
 		Run ("tap Danger");
 		Assert.Equal ("dangers", Host.Scene);
+	}
+
+	[Fact]
+	public void Share_posts_the_score_to_Twitter_and_Facebook_and_a_best_is_reported_to_the_leaderboard ()
+	{
+		Run ("wait 1");
+		Reborn.instance.heart = 1;
+		Die ();
+		Run ("wait 5.1");
+		int score = (int)ScoreControl.instance.score;
+		Assert.Contains ("leaderboard YOUR_LEADERBOARD_ID: reported " + score, output.ToString ());
+		Run ("tap Twitter");
+		Assert.Contains ("twitter: I glided " + score + "m in the sky!", output.ToString ());
+		Assert.Contains ("toast: Your score was posted.", output.ToString ());
+		Run ("tap Facebook");
+		Assert.Contains ("facebook: I glided " + score + "m in the sky!", output.ToString ());
 	}
 
 	[Fact]

@@ -40,7 +40,9 @@ public class FlightTests : MainTest
 		var right = Constant.VIEW_HALF_WIDTH;
 		Assert.Contains (Object.FindObjectsOfType<FoodControl> (), f => f.transform.position.x > 0 && f.rigidbody2D.velocity.x < 0);
 		Assert.Contains (Object.FindObjectsOfType<EnemyControl> (), e => e.transform.position.x > right - 5 && e.rigidbody2D.velocity.x < 0);
-		Assert.All (Object.FindObjectsOfType<BackgroundItemControl> (), b => Assert.True (b.rigidbody2D.velocity.x < 0));
+		var items = Object.FindObjectsOfType<BackgroundItemControl> ();
+		Assert.NotEmpty (items);
+		Assert.All (items, b => Assert.True (b.rigidbody2D.velocity.x < 0));
 		Run ("wait 25");
 		Assert.Equal (4, Host.Objects.Count (o => o.GetComponent<FoodControl> () != null));
 		Assert.Equal (5 + 1, Host.Objects.Count (o => o.GetComponent<EnemyControl> () != null && o.transform.parent.tag != "EnemyGroup"));
@@ -69,7 +71,7 @@ public class FlightTests : MainTest
 	}
 
 	[Fact]
-	public void Score_grows_ten_metres_a_second_and_milestones_unlock_dangers_then_speed_and_spawn_rate ()
+	public void Score_grows_ten_metres_a_second_and_milestones_unlock_dangers_then_speed_and_spawn_rate_until_a_new_run ()
 	{
 		Untouchable ();
 		Run ("wait 10");
@@ -82,13 +84,16 @@ public class FlightTests : MainTest
 		Assert.Single (Host.Objects, o => o.GetComponent<BlueBeautyControl> () != null);
 		Run ("wait 3.1");
 		Assert.Null (GameObject.Find ("EnemyWarning"));
-		var respawn = (FRange)typeof(EnemyManager).GetField ("respawnTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (EnemyManager.instance);
-		Assert.Equal (3.5f, respawn.min);
+		var respawn = typeof(EnemyManager).GetField ("respawnTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.Equal (3.5f, ((FRange)respawn.GetValue (EnemyManager.instance)).min);
 		Assert.Equal (1f, EnemyManager.instance.speedRate);
 		Run ("wait 73");
 		Assert.Equal (1.05f, EnemyManager.instance.speedRate);
 		Assert.Equal (7, Host.Objects.Count (o => o.GetComponent<EnemyControl> () != null && o.transform.parent.tag != "EnemyGroup"));
 		Assert.Equal (3, Host.Objects.Count (o => o.GetComponent<EnemyGroupControl> () != null));
+		MainScene.instance.Reset ();
+		Assert.Equal (1f, EnemyManager.instance.speedRate);
+		Assert.Equal (5f, ((FRange)respawn.GetValue (EnemyManager.instance)).min);
 	}
 
 	[Fact]

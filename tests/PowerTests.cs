@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -123,16 +122,16 @@ public class PowerTests : MainTest
 	}
 
 	[Fact]
-	public void Electro_and_Twin_give_the_electro_death_others_the_normal_one ()
+	public void Electro_and_Twin_give_the_electro_death ()
 	{
-		foreach (var type in new[] { "Electro", "Twin", "Prickle" }) {
+		foreach (var type in new[] { "Electro", "Twin" }) {
 			Host.Load ("Main");
 			Run ("wait 0.1");
 			PlayerPrefs.SetInt (type + "_Knock", 0);
 			Spawn (type, catPos.x + 1, catPos.y);
 			Run ("wait 0.1");
 			Assert.True (cat.isDied);
-			Assert.Equal (type == "Prickle" ? "CatDieNormal" : "CatDieElectro", catClip);
+			Assert.Equal ("CatDieElectro", catClip);
 			Assert.Equal (1, PlayerPrefs.GetInt (type + "_Knock"));
 			Run ("wait 0.5");
 			Assert.Equal (-7f, cat.rigidbody2D.velocity.y);

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Facebook
 {
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { POST }
 }
 
 public delegate void InitDelegate ();
@@ -15,14 +15,7 @@ public delegate void FacebookDelegate (FBResult result);
 
 public class FBResult
 {
-	public FBResult (string text, string error = null)
-	{
-		Text = text;
-		Error = error;
-	}
-
 	public string Error { get; private set; }
-	public string Text { get; private set; }
 }
 
 public static class FB
@@ -34,7 +27,7 @@ public static class FB
 	public static void Login (string scope, FacebookDelegate callback)
 	{
 		IsLoggedIn = true;
-		callback (new FBResult ("{\"user\":\"player\"}"));
+		callback (new FBResult ());
 	}
 
 	public static void Feed (string toId, string link, string linkName, string linkCaption, string linkDescription, string picture,
@@ -42,7 +35,7 @@ public static class FB
 		System.Collections.Generic.Dictionary<string, string[]> properties, FacebookDelegate callback)
 	{
 		Host.Say ("facebook: " + linkDescription + " " + link);
-		callback (new FBResult (linkDescription));
+		callback (new FBResult ());
 	}
 
 	public static void API (string query, Facebook.HttpMethod method, FacebookDelegate callback, WWWForm formData)
@@ -50,6 +43,6 @@ public static class FB
 		object message;
 		formData.fields.TryGetValue ("message", out message);
 		Host.Say ("facebook " + query + ": " + message);
-		callback (new FBResult (query));
+		callback (new FBResult ());
 	}
 }

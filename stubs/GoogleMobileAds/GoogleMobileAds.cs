@@ -1,13 +1,13 @@
 // Stand-in for the Google Mobile Ads service (an ad service: a plain stand-in that shows
-// nothing): banners only keep their state, an interstitial loads at once and is closed by its
+// nothing): banners show nothing, an interstitial loads at once and is closed by its
 // viewer as soon as it is shown.
 using System;
 
 namespace GoogleMobileAds.Api
 {
-	public enum AdSize { Banner, SmartBanner }
+	public enum AdSize { SmartBanner }
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public class AdRequest
 	{
@@ -17,21 +17,15 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message { get; set; }
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class BannerView
 	{
 		public BannerView (string adUnitId, AdSize size, AdPosition position) { }
 
-		public bool visible { get; private set; }
-
-		public void LoadAd (AdRequest request) { visible = true; }
-		public void Show () { visible = true; }
-		public void Hide () { visible = false; }
-		public void Destroy () { visible = false; }
+		public void LoadAd (AdRequest request) { }
+		public void Show () { }
+		public void Hide () { }
 	}
 
 	public class InterstitialAd

@@ -52,9 +52,7 @@ public class UIButton : MonoBehaviour
 
 	public List<EventDelegate> onClick = new List<EventDelegate> ();
 
-	public State state { get; private set; }
-
-	public virtual void SetState (State state, bool immediate) { this.state = state; }
+	public virtual void SetState (State state, bool immediate) { }
 
 	public void OnPress (bool isPressed) { SetState (isPressed ? State.Pressed : State.Normal, false); }
 

@@ -49,6 +49,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
+		internal float farClipPlane = 1000;
 		public Rect rect = new Rect (0, 0, 1, 1);
 
 		public static Camera main {

@@ -69,15 +69,22 @@ namespace UnityEngine
 
 		public static void Press (KeyCode key) { keysPressed.Add (key); }
 
-		/// <summary>Taps the active object of that name as NGUI's camera does; false when there is none.</summary>
+		/// <summary>Taps the active object of that name in view, as NGUI's camera does; false when there is none.</summary>
 		public static bool Tap (string name)
 		{
-			var go = GameObject.Find (name);
+			var go = objects.FirstOrDefault (o => o.name == name && o.activeInHierarchy && InView (o));
 			if (go == null) return false;
 			go.SendMessage ("OnPress", true);
 			go.SendMessage ("OnPress", false);
 			go.SendMessage ("OnClick");
 			return true;
+		}
+
+		/// <summary>False when the object lies beyond the far plane of the main camera, which draws it.</summary>
+		public static bool InView (GameObject go)
+		{
+			var cam = Camera.main;
+			return cam == null || go.transform.position.z - cam.transform.position.z <= cam.farClipPlane;
 		}
 
 		/// <summary>Sends a message to every behaviour of every active object.</summary>

@@ -137,7 +137,6 @@ namespace UnityEngine
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
-		public void SendMessage (string message, object value = null) { gameObject.SendMessage (message, value); }
 
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Renderer renderer { get { return gameObject.renderer; } }

@@ -97,7 +97,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
@@ -113,13 +113,12 @@ namespace UnityEngine
 
 	public enum AndroidActivityIndicatorStyle { Small, InversedSmall }
 
-	/// <summary>The device's activity indicator is a flag.</summary>
+	/// <summary>The device's activity indicator: nothing is drawn here.</summary>
 	public static class Handheld
 	{
-		public static bool activityIndicator { get; private set; }
 		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style) { }
-		public static void StartActivityIndicator () { activityIndicator = true; }
-		public static void StopActivityIndicator () { activityIndicator = false; }
+		public static void StartActivityIndicator () { }
+		public static void StopActivityIndicator () { }
 	}
 
 	public static class Social
@@ -129,15 +128,13 @@ namespace UnityEngine
 		public static void ReportScore (long score, string board, Action<bool> callback) { Active.ReportScore (score, board, callback); }
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
 	public sealed class HideInInspector : Attribute { }
 
