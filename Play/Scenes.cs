@@ -338,9 +338,8 @@ public static class Scenes
 		var go = new GameObject (type);
 		go.tag = Define.TAG_ENEMY;
 		go.AddComponent<AudioSource> ();
-		go.AddComponent<Rigidbody2D> ();
 		float size = type == Define.ENEMY_KROJAW ? 2.4f : type == Define.ENEMY_FATOPUS ? 1.6f : 1.2f;
-		go.AddComponent<Renderer> ().size = new Vector2 (size, size);
+		Body (go, size, size, false);
 		switch (type) {
 		case Define.ENEMY_BONE_SWORD:
 			Animator (go, Clip (type, 8, false, "4:BoneSword_Back"));
