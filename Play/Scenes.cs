@@ -1,6 +1,5 @@
 // The scene and prefab layouts: each builds, in plain C#, the objects, components and field
 // values that the game's scripts look up or bind, with placeholder sizes.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -296,10 +295,10 @@ public static class Scenes
 		Button ("Facebook", scoreUI.gameObject, scoreUI, "OnClickFacebookBtn");
 		var unlock = Obj ("UnlockUI", end.gameObject).AddComponent<UnlockUI> ();
 		unlock.m_TitleLabel = Label ("UnlockTitle", unlock.gameObject, 0, 150);
-		unlock.m_ListUnlock = Obj ("Grid", unlock.gameObject).AddComponent<UIGrid> ();
-		unlock.m_ListItem = new List<Transform> ();
+		unlock.m_ListUnlock = Obj ("Grid", unlock.gameObject, 0, 80).AddComponent<UIGrid> ();
+		unlock.m_ListUnlock.cellHeight = 100;
 		for (int row = 0; row < 3; row++) {
-			var line = Obj ("Row" + row, unlock.m_ListUnlock.gameObject, 0, 80 - 100 * row, false);
+			var line = Obj ("Row" + row, unlock.m_ListUnlock.gameObject, 0, -100 * row, false);
 			for (int slot = 0; slot < 4; slot++) {
 				var item = Obj ("Slot" + slot, line, -150 + 100 * slot, 0);
 				Label ("UILabel", item, 0, -40);
@@ -344,8 +343,8 @@ public static class Scenes
 		case Define.ENEMY_BONE_SWORD:
 			Animator (go, Clip (type, 8, false, "4:BoneSword_Back"));
 			var sword = go.AddComponent<BoneSwordControl> ();
-			sword.normalCollider = Collider (go, 1, 1, 0, true);
-			sword.extendCollider = Collider (go, 2.2f, 0.6f, -0.6f, false);
+			sword.normalCollider = Collider (go, 1, 1, 0, false);
+			sword.extendCollider = Collider (go, 2.2f, 0.6f, -0.6f, true);
 			return go;
 		case Define.ENEMY_BURST:
 			Animator (go, Clip (type, 8, true, "3:Burst_Out", "6:Burst_In"));

@@ -24,6 +24,10 @@ public class BoneSwordControl : EnemyControl
     public override void Reset()
     {
         base.Reset();
+        // Reset replays the swing clip from its start, so the colliders start as in a swing and
+        // the clip's event frame swaps them back, whatever state a pooled enemy was left in.
+        normalCollider.enabled = false;
+        extendCollider.enabled = true;
         // Each reset starts a new endless coroutine; only disabling the object stops it.
         StartCoroutine(PlaySkillRepeat(1f, 1f));
     }

@@ -135,8 +135,10 @@ public class CatControl : MonoSingleton<CatControl>
         if (isDied) return;
         
         Eat(food.GetComponent<FoodControl>().value);
-        // Only the renderer is hidden; the food's collider stays enabled.
+        // The food is hidden and its collider switched off, so it cannot be eaten again before its
+        // Reset.
         food.renderer.enabled = false;
+        food.collider2D.enabled = false;
     }
 
     private void collideEnemy(GameObject enemy)
@@ -350,7 +352,9 @@ public class CatControl : MonoSingleton<CatControl>
     private void Move(float velY)
     {
         rigidbody2D.velocity = new Vector2(0, velY);
-        StartCoroutine(MoveTimeout());
+        // A later move or the end of the power mode cancels the pending stop.
+        StopCoroutine("MoveTimeout");
+        StartCoroutine("MoveTimeout");
     }
 
     private IEnumerator MoveTimeout()
@@ -494,6 +498,7 @@ public class CatControl : MonoSingleton<CatControl>
 
     private void EndPowerMode()
     {
+        StopCoroutine("MoveTimeout");
         powerMode = "Normal";
         Fly();
     }

@@ -101,8 +101,7 @@ public class EnemyControl : MonoBehaviour
     {
         isDied = false;
         isReturningToPool = false;
-        // A default Quaternion is all zeros, not identity.
-        transform.rotation = new Quaternion();
+        transform.rotation = Quaternion.identity;
 
         Move();
 

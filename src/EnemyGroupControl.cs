@@ -7,6 +7,7 @@ public class EnemyGroupControl : MonoBehaviour {
 	protected FRange rangeX;
 	protected Dictionary<int, FRange> rangeYs;
 	protected Dictionary<int, Vector3> childPositions;
+	protected bool isReturningToPool;
 
 	public EnemyGroupControl() {
 		rangeYs = new Dictionary<int, FRange>();
@@ -21,14 +22,12 @@ public class EnemyGroupControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// When every child has gone inactive, children are re-enabled before pooling so the group is
-	/// whole on its next spawn.
+	/// When every child has gone inactive, the group is pooled once; Reset re-enables the children
+	/// so the group is whole on its next spawn.
 	/// </summary>
 	public void Update() {
-		if (isChildrenInactive()) {
-			foreach (Transform child in transform) {
-				child.gameObject.SetActive(true);
-			}
+		if (!isReturningToPool && isChildrenInactive()) {
+			isReturningToPool = true;
 			EnemyManager.instance.ReturnEnemyToPool(gameObject);
 		}
 	}
@@ -98,7 +97,9 @@ public class EnemyGroupControl : MonoBehaviour {
 	}
 
 	public void Reset() {
+		isReturningToPool = false;
 		foreach (Transform child in transform) {
+			child.gameObject.SetActive(true);
 			child.GetComponent<EnemyControl>().Reset();
 		}
 		audio.time = 0f;

@@ -39,11 +39,12 @@ public class FoodControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Renderer is re-enabled first, since a consumed pickup may have been hidden rather than
-	/// deactivated.
+	/// Renderer and collider are re-enabled first, since a consumed pickup may have been hidden
+	/// rather than deactivated.
 	/// </summary>
 	public virtual void Reset() {
 		renderer.enabled = true;
+		collider2D.enabled = true;
 		RandomPos();
 		Move();
 	}

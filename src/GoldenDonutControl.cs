@@ -6,7 +6,7 @@ using UnityEngine;
 public class GoldenDonutControl : FoodControl {
 
 	public GoldenDonutControl() {
-		type = "Squid";
+		type = "GoldenDonut";
 		vel *= 1.2f;
 		value = 2;
 	}

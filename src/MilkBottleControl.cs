@@ -6,7 +6,7 @@ using UnityEngine;
 public class MilkBottleControl : FoodControl {
 
 	public MilkBottleControl() {
-		type = "Squid";
+		type = "MilkBottle";
 		vel *= 0.8f;
 		value = 1;
 	}

@@ -32,8 +32,8 @@ public class UnlockUI : MonoSingleton<UnlockUI> {
 		m_ListUILabel = new List<UILabel> ();
 		m_ListSlicedSprite = new List<UISprite> ();
 		m_ListUISprite = new List<UISprite> ();
+		m_ListItem = new List<Transform> ();
 		foreach (Transform trans in m_ListUnlock.transform) {
-			// m_ListItem is appended to, not recreated, so each Show adds the rows again.
 			m_ListItem.Add(trans);
 			foreach(Transform item in trans){
 				foreach(Transform item1 in item){
@@ -54,11 +54,15 @@ public class UnlockUI : MonoSingleton<UnlockUI> {
 	public void SetListObject(List<string> unlockedEnemies){
 		// Four slots per row: 5 unlocks need ceil(5/4) = 2 rows.
 		int numberLists = Mathf.CeilToInt (unlockedEnemies.Count / 4.0f);
+		// Puts back the rows that an earlier Show stacked.
+		m_ListUnlock.Reposition();
 		for (int i = 0; i < numberLists; i++) {
 			m_ListItem[i].gameObject.SetActive(true);
 		}
 		for (int i = numberLists; i < m_ListItem.Count; i++) {
-			// Unused rows are stacked on the previous row's position so the grid leaves no gap.
+			// Unused rows are hidden, as an earlier Show may have shown them, and stacked on the
+			// previous row's position so the grid leaves no gap.
+			m_ListItem[i].gameObject.SetActive(false);
 			m_ListItem[i].localPosition = m_ListItem[i - 1].localPosition;
 		}
 		// Needs at least as many slots as unlocked names or indexing goes out of range.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -96,6 +97,11 @@ public class EndTests : MainTest
 		Assert.Equal ("Blue Beauty", Text ("UILabel"));
 		Assert.Equal ("Dangers_BlueBeauty_01", Find<UISprite> ("UISprite").spriteName);
 		Assert.NotNull (GameObject.Find ("Row0"));
+		Assert.Null (GameObject.Find ("Row1"));
+		UnlockUI.instance.Show (new List<string> { "Burst", "Twin", "Pirah", "Helixcloud", "Lobsto" });
+		Assert.Equal (Vector3.zero, GameObject.Find ("Row0").transform.localPosition);
+		Assert.Equal (new Vector3 (0, -100), GameObject.Find ("Row1").transform.localPosition);
+		UnlockUI.instance.Show (new List<string> { "Burst" });
 		Assert.Null (GameObject.Find ("Row1"));
 		Run ("tap Pause", "show");
 		Assert.Contains ("nothing named Pause to tap", output.ToString ());

@@ -51,7 +51,7 @@ public class FlightTests : MainTest
 	}
 
 	[Fact]
-	public void Groups_spawn_whole_and_go_back_to_the_pool_whole ()
+	public void Groups_spawn_whole_and_members_that_left_stay_hidden_until_the_group_is_reused ()
 	{
 		Untouchable ();
 		foreach (var type in new[] { "Twin", "Pirah", "Helixcloud" }) {
@@ -60,9 +60,10 @@ public class FlightTests : MainTest
 			var start = members.Select (m => m.transform.localPosition.x).ToArray ();
 			for (int i = 0; i < 300 && group.activeSelf; i++) Host.Frame ();
 			Assert.False (group.activeSelf);
-			Assert.True (members.All (m => m.gameObject.activeSelf));
+			Assert.DoesNotContain (members, m => m.gameObject.activeSelf);
 			group.SetActive (true);
 			group.GetComponent<EnemyGroupControl> ().Reset ();
+			Assert.True (members.All (m => m.gameObject.activeSelf));
 			group.GetComponent<EnemyGroupControl> ().RandomPos (Define.RESPAWN_SECTION_BOTTOM);
 			Assert.Equal (start, members.Select (m => m.transform.localPosition.x).ToArray ());
 			Assert.True (type == "Helixcloud" ? group.transform.position.y > 0 : group.transform.position.y < 0);

@@ -10,10 +10,17 @@ public class PowerTests : MainTest
 		Run ("wait 0.05");
 		Assert.Equal (0.1f, power, 3);
 		Assert.False (donut.renderer.enabled);
+		donut.transform.position = new Vector2 (catPos.x + 3, catPos.y);
+		Run ("wait 0.05");
+		donut.transform.position = new Vector2 (catPos.x + 0.4f, catPos.y);
+		Run ("wait 0.05");
+		Assert.Equal (0.1f, power, 3);
 		Assert.Equal ("CatEat", catClip);
+		donut.GetComponent<FoodControl> ().Reset ();
+		donut.transform.position = new Vector2 (catPos.x + 0.4f, catPos.y);
 		Food ("Fish", catPos.x + 0.4f, catPos.y);
 		Run ("wait 0.05");
-		Assert.Equal (0.15f, power, 3);
+		Assert.Equal (0.25f, power, 3);
 
 		cat.IncPower (17);
 		Assert.Equal ("Boost", cat.powerMode);
@@ -166,6 +173,13 @@ public class PowerTests : MainTest
 		Run ("wait 0.9");
 		Assert.False (sharkoo.warning.activeSelf);
 		Assert.Equal (-7.5f * 1.6f, sharkoo.rigidbody2D.velocity.x, 3);
-		Assert.True (sword.extendCollider.enabled != sword.normalCollider.enabled);
+		Assert.True (sword.extendCollider.enabled && !sword.normalCollider.enabled);
+		Run ("wait 0.35");
+		Assert.True (sword.normalCollider.enabled && !sword.extendCollider.enabled);
+		sword.gameObject.SetActive (false);
+		sword.gameObject.SetActive (true);
+		sword.Reset ();
+		Run ("wait 0.5");
+		Assert.True (sword.normalCollider.enabled && !sword.extendCollider.enabled);
 	}
 }

@@ -64,7 +64,17 @@ public class UISlider : UIWidget
 	public float value;
 }
 
-public class UIGrid : MonoBehaviour { }
+/// <summary>Lays its children out in one column, cellHeight apart, top first.</summary>
+public class UIGrid : MonoBehaviour
+{
+	public float cellHeight = 200;
+
+	public void Reposition ()
+	{
+		int row = 0;
+		foreach (Transform child in transform) child.localPosition = new Vector3 (0, -cellHeight * row++, 0);
+	}
+}
 
 public class UIScrollView : MonoBehaviour { }
 

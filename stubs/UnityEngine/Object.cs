@@ -124,6 +124,7 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D> (); } }
+		public Collider2D collider2D { get { return GetComponent<Collider2D> (); } }
 		public Camera camera { get { return GetComponent<Camera> (); } }
 	}
 
@@ -141,6 +142,7 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
+		public Collider2D collider2D { get { return gameObject.collider2D; } }
 		public Camera camera { get { return gameObject.camera; } }
 	}
 
