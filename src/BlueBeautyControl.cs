@@ -16,8 +16,8 @@ public class BlueBeautyControl : EnemyControl
     
     protected override void InitRangeYs()
     {
-        rangeYs[1] = new FRange(Constant.RESPAWN_SECTION_MARGIN, Constant.VIEW_HALF_HEIGHT - 1.53f);
-        rangeYs[2] = new FRange(-Constant.VIEW_HALF_HEIGHT + 0.2f, -Constant.RESPAWN_SECTION_MARGIN);
+        rangeYs[Define.RESPAWN_SECTION_TOP] = new FRange(Constant.RESPAWN_SECTION_MARGIN, Constant.VIEW_HALF_HEIGHT - 1.53f);
+        rangeYs[Define.RESPAWN_SECTION_BOTTOM] = new FRange(-Constant.VIEW_HALF_HEIGHT + 0.2f, -Constant.RESPAWN_SECTION_MARGIN);
     }
 
     public override void Move()

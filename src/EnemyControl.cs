@@ -65,8 +65,8 @@ public class EnemyControl : MonoBehaviour
         // Spawn bands keep the sprite inside the view and a RESPAWN_SECTION_MARGIN away from the
         // middle.
         float y = Constant.VIEW_HALF_HEIGHT - renderer.bounds.size.y / 2;
-        rangeYs[1] = new FRange(Constant.RESPAWN_SECTION_MARGIN, y);
-        rangeYs[2] = new FRange(-y, -Constant.RESPAWN_SECTION_MARGIN);
+        rangeYs[Define.RESPAWN_SECTION_TOP] = new FRange(Constant.RESPAWN_SECTION_MARGIN, y);
+        rangeYs[Define.RESPAWN_SECTION_BOTTOM] = new FRange(-y, -Constant.RESPAWN_SECTION_MARGIN);
     }
 
     public void Update()

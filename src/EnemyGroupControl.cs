@@ -76,8 +76,8 @@ public class EnemyGroupControl : MonoBehaviour {
 	/// </summary>
 	protected virtual void InitRangeYs() {
 		var maxHalfHeight = Constant.VIEW_HALF_HEIGHT - bounds.size.y / 2;
-		rangeYs[1] = new FRange(Constant.RESPAWN_SECTION_MARGIN, maxHalfHeight);
-		rangeYs[2] = new FRange(-maxHalfHeight, -Constant.RESPAWN_SECTION_MARGIN);
+		rangeYs[Define.RESPAWN_SECTION_TOP] = new FRange(Constant.RESPAWN_SECTION_MARGIN, maxHalfHeight);
+		rangeYs[Define.RESPAWN_SECTION_BOTTOM] = new FRange(-maxHalfHeight, -Constant.RESPAWN_SECTION_MARGIN);
 	}
 
 	/// <summary>

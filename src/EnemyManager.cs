@@ -46,8 +46,8 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 		ScoreControl.instance.Run();
 
 		// One loop per section, each with its own random initial delay.
-		MainScene.instance.StartCoroutine(ResetEnemyRepeat(respawnTime.Rand(), 1));
-		MainScene.instance.StartCoroutine(ResetEnemyRepeat(respawnTime.Rand(), 2));
+		MainScene.instance.StartCoroutine(ResetEnemyRepeat(respawnTime.Rand(), Define.RESPAWN_SECTION_TOP));
+		MainScene.instance.StartCoroutine(ResetEnemyRepeat(respawnTime.Rand(), Define.RESPAWN_SECTION_BOTTOM));
 	}
 	
 	/// <summary>
@@ -185,10 +185,10 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 			}
 			float sleepTime = 0f;
 			switch (section) {
-				case 1:
+				case Define.RESPAWN_SECTION_TOP:
 					sleepTime = respawnTime.Rand();
 					break;
-				case 2:
+				case Define.RESPAWN_SECTION_BOTTOM:
 					// Section 2 draws from a range shifted earlier, 1 s lower at the minimum and
 					// 0.5 s lower at the maximum. Example: 3 to 4 becomes 2 to 3.5.
 					sleepTime = Random.Range(respawnTime.min - 1f, respawnTime.max - 0.5f);

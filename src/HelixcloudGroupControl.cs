@@ -12,7 +12,7 @@ public class HelixcloudGroupControl : EnemyGroupControl {
 	protected override void InitRangeYs() {
 		var maxHalfHeight = Constant.VIEW_HALF_HEIGHT - bounds.size.y / 2;
 		var range = new FRange(Constant.RESPAWN_SECTION_MARGIN, maxHalfHeight);
-		rangeYs[1] = range;
-		rangeYs[2] = range;
+		rangeYs[Define.RESPAWN_SECTION_TOP] = range;
+		rangeYs[Define.RESPAWN_SECTION_BOTTOM] = range;
 	}
 }

@@ -25,7 +25,7 @@ public class JelleeControl : EnemyControl
         // screen.
         float diff = -tanAlpha * Constant.VIEW_WIDTH;
         FRange yRange = new FRange(-0.5f * Constant.VIEW_HEIGHT + diff, 0.375f * Constant.VIEW_HEIGHT + diff);
-        rangeYs[1] = yRange;
-        rangeYs[2] = yRange;
+        rangeYs[Define.RESPAWN_SECTION_TOP] = yRange;
+        rangeYs[Define.RESPAWN_SECTION_BOTTOM] = yRange;
     }
 }

@@ -15,8 +15,8 @@ public class KrojawControl : EnemyControl
     {
         // Always spawns at y = 1.58.
         FRange yRange= new FRange(1.58f, 1.58f);
-        rangeYs[1] = yRange;
-        rangeYs[2] = yRange;
+        rangeYs[Define.RESPAWN_SECTION_TOP] = yRange;
+        rangeYs[Define.RESPAWN_SECTION_BOTTOM] = yRange;
     }
 
     public override void CollideCatInNormalMode()
