@@ -68,19 +68,20 @@ public class GameOverUI : MonoSingleton<GameOverUI>
         EndGameUI.instance.Show(score, isBest);
     }
 	void Update(){
-		// m_VideoStt is polled each frame: -2 load failure, 1 and -1 move to the revive screen,
-		// and -1 also starts the respawn; it is reset to 0 so each state is handled once.
-		if (GoogleAds.instance.m_VideoStt == -2) {
+		// m_VideoStt is polled each frame: ADS_ERROR is a load failure, ADS_OPEN and ADS_CLOSE
+		// move to the revive screen, and ADS_CLOSE also starts the respawn; it is reset to 0 so
+		// each state is handled once.
+		if (GoogleAds.instance.m_VideoStt == Define.ADS_ERROR) {
 			StopCoroutine ("Load");
 			Handheld.StopActivityIndicator ();
 			AndroidShowAlert ("NetworkError");
 			IOSShowAlert ("NetworkError");
 			GoogleAds.instance.m_VideoStt = 0;
-		} else if (GoogleAds.instance.m_VideoStt == 1) {
+		} else if (GoogleAds.instance.m_VideoStt == Define.ADS_OPEN) {
 			GameOverUI.instance.gameObject.SetActive (false);
 			Reborn.instance.gameObject.SetActive(true);
 			GoogleAds.instance.m_VideoStt = 0;
-		} else if (GoogleAds.instance.m_VideoStt == -1) {
+		} else if (GoogleAds.instance.m_VideoStt == Define.ADS_CLOSE) {
 			Handheld.StopActivityIndicator ();
 			GameOverUI.instance.gameObject.SetActive (false);
 			Reborn.instance.gameObject.SetActive(true);
