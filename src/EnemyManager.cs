@@ -92,7 +92,7 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 		// Sentinel entry: the score cannot reach this, so a null type is never created.
 		unlocks.Add(new Pair<int, string>(int.MaxValue, null));
 
-		nextUnlock = unlocks.GetEnumerator() as IEnumerator<Pair<int, string>>;
+		nextUnlock = unlocks.GetEnumerator();
 		nextUnlock.MoveNext();
 	}
 
@@ -105,7 +105,7 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 		// Sentinel entry; its 1 is never applied.
 		speedRates.Add(new Pair<int, float>(int.MaxValue, 1f));
 
-		nextSpeedRate = speedRates.GetEnumerator() as IEnumerator<Pair<int, float>>;
+		nextSpeedRate = speedRates.GetEnumerator();
 		nextSpeedRate.MoveNext();
 	}
 
@@ -120,7 +120,7 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 		// Sentinel entry; its null range is never assigned.
 		respawnTimes.Add(new Pair<int, FRange>(int.MaxValue, null));
 
-		nextRespawnTime = respawnTimes.GetEnumerator() as IEnumerator<Pair<int, FRange>>;
+		nextRespawnTime = respawnTimes.GetEnumerator();
 		nextRespawnTime.MoveNext();
 	}
 
@@ -133,13 +133,13 @@ public class EnemyManager : MonoSingleton<EnemyManager> {
 		speedRate = 1f;
 		respawnTime = new FRange(5f, 5.5f);
 
-		nextUnlock = unlocks.GetEnumerator() as IEnumerator<Pair<int, string>>;
+		nextUnlock = unlocks.GetEnumerator();
 		nextUnlock.MoveNext();
 
-		nextSpeedRate = speedRates.GetEnumerator() as IEnumerator<Pair<int, float>>;
+		nextSpeedRate = speedRates.GetEnumerator();
 		nextSpeedRate.MoveNext();
 
-		nextRespawnTime = respawnTimes.GetEnumerator() as IEnumerator<Pair<int, FRange>>;
+		nextRespawnTime = respawnTimes.GetEnumerator();
 		nextRespawnTime.MoveNext();
 	}
 

@@ -121,8 +121,8 @@ public class OptionsScene : MonoSingleton<OptionsScene>
         Handheld.StopActivityIndicator();
         if (isError)
         {
-            IOSShowAlert(("NetworkError"));
-            AndroidShowToast(("NetworkError"));
+            IOSShowAlert("NetworkError");
+            AndroidShowToast("NetworkError");
         }
 
     }
@@ -141,12 +141,12 @@ public class OptionsScene : MonoSingleton<OptionsScene>
 
     private void AndroidShowToast(string _error)
     {
-        EtceteraAndroid.showToast(Singleton<Locale>.instance.getTextById(_error), true);
+        EtceteraAndroid.showToast(Locale.instance.getTextById(_error), true);
     }
 
     private void AndroidShowAlert(string _error)
     {
-        EtceteraAndroid.showAlert(string.Empty, Singleton<Locale>.instance.getTextById(_error), "OK", string.Empty);
+        EtceteraAndroid.showAlert(string.Empty, Locale.instance.getTextById(_error), "OK", string.Empty);
     }
 
     private void IOSShowAlert(string _error)

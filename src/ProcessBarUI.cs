@@ -13,7 +13,7 @@ public class ProcessBarUI : MonoSingleton<ProcessBarUI>
 		#if UNITY_ANDROID
 		LoginGameCenter ();
 		#endif
-		Singleton<GoogleAds>.instance.RequestAds ();
+		GoogleAds.instance.RequestAds ();
 
 		m_slider = gameObject.GetComponent<UISlider> ();
 
@@ -33,7 +33,7 @@ public class ProcessBarUI : MonoSingleton<ProcessBarUI>
 			SetFirstArrayScore ();
 		}
 
-		Singleton<Locale>.instance.Read ("en");
+		Locale.instance.Read ("en");
 	}
 
 	private void LoginGameCenter ()

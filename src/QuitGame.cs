@@ -15,8 +15,8 @@ public class QuitGame : MonoBehaviour
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-            EtceteraAndroid.showAlert(string.Empty, Singleton<Locale>.instance.getTextById("ExitQuestion"), Singleton<Locale>.instance.getTextById("ExitYes"), Singleton<Locale>.instance.getTextById("ExitNo"));
-            EtceteraAndroidManager.alertButtonClickedEvent += new System.Action<string>(exitButtonClickedEvent);
+            EtceteraAndroid.showAlert(string.Empty, Locale.instance.getTextById("ExitQuestion"), Locale.instance.getTextById("ExitYes"), Locale.instance.getTextById("ExitNo"));
+            EtceteraAndroidManager.alertButtonClickedEvent += exitButtonClickedEvent;
 		}
 	}
     private void exitButtonClickedEvent(string positiveButton)
@@ -24,7 +24,7 @@ public class QuitGame : MonoBehaviour
         EtceteraAndroidManager.alertButtonClickedEvent -= exitButtonClickedEvent;
         // The event passes the clicked button's label, which is compared with the localized Yes
         // text.
-        if (positiveButton == Singleton<Locale>.instance.getTextById("ExitYes"))
+        if (positiveButton == Locale.instance.getTextById("ExitYes"))
         {
             Application.Quit();
         }

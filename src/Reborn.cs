@@ -36,7 +36,7 @@ public class Reborn : MonoSingleton<Reborn>
         StartCoroutine(ResetGame());
     }
 
-    public System.Collections.IEnumerator ResetGame()
+    public IEnumerator ResetGame()
     {
         // The two-second delay lets the revive screen show before respawn.
         yield return new WaitForSeconds(2);

@@ -27,7 +27,7 @@ public class ScoreUI : MonoSingleton<ScoreUI>
 	public void Show(int score, bool isBestScore){
 		GoogleAds.instance.ShowBaner ();
 		if (isBestScore) {
-			PostScore((int)score);
+			PostScore(score);
 			// The date string is stored as shown text, so changing this format changes how entries
 			// already saved sit beside new ones.
 			AddtBestScoreToLocal(score, System.DateTime.Now.ToString("HH:mm MMMM dd, yyyy"));
