@@ -70,10 +70,10 @@ public class FoodManager : MonoSingleton<FoodManager> {
 		}
 
 		var index = UnityEngine.Random.Range(0, pool.Count);
-		var enemy = pool[index];
-		enemy.SetActive(true);
+		var item = pool[index];
+		item.SetActive(true);
 		pool.RemoveAt(index);
-		return enemy;
+		return item;
 	}
 
 	/// <summary>

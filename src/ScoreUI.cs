@@ -214,8 +214,7 @@ public class ScoreUI : MonoSingleton<ScoreUI>
 	
 	private void CallFBFeed() {
 		
-		string name = string.Empty;
-		name = "https://play.google.com/store/apps/details?id=vn.zenvitra.glidingcat";
+		string link = "https://play.google.com/store/apps/details?id=vn.zenvitra.glidingcat";
 		
 		bool bdetail = false;
 		
@@ -227,7 +226,7 @@ public class ScoreUI : MonoSingleton<ScoreUI>
 		
 		string title = Locale.instance.getTextById ("ScorePost1") + (int)ScoreControl.instance.score + Locale.instance.getTextById("ScorePost2") + System.DateTime.Now.ToString("HH:mm MMMM dd, yyyy");
 
-		FB.Feed (string.Empty, name, "Gliding Cat", string.Empty, title, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, dic, CallbackFeed);
+		FB.Feed (string.Empty, link, "Gliding Cat", string.Empty, title, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, dic, CallbackFeed);
 		Handheld.StopActivityIndicator();
 	}
 	
